@@ -16,6 +16,7 @@ public class ZombiCtrlScript : MonoBehaviour {
 	public int attackDist = 3; //Distance that the zombie is going to attack
 	public float MovementSpeed = 1f; // Sets Zombi movement speed
 	public Transform zombiesForDist; //Assings Zombi to this
+	public Transform createPoint; // The birth point that spawned this zombie; none for one placed in the scene
 	public GameObject zombieModel;
 	public int life=100; // Sets life to 100
 
@@ -239,6 +240,10 @@ public class ZombiCtrlScript : MonoBehaviour {
 		/// Called by name through Invoke. It deactivates the object rather than destroying it.
 		/// </summary>
 		void hideZombi() {
+			// Tells the birth point once, so that it can spawn the next zombie.
+			if(createPoint != null && gameObject.activeSelf) {
+				createPoint.GetComponent<ZombieBirthPointCtrl>().myZombieIsDead = true;
+			}
 			gameObject.SetActive(false);
 		}
 		//hide score after 1.5 sec

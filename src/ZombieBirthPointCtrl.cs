@@ -20,7 +20,7 @@ public class ZombieBirthPointCtrl : MonoBehaviour {
 		   && myZombieIsDead == true 
 		   ) {
 			clone = Instantiate(prefabZombie, transform.position, transform.rotation) as Rigidbody;
-			ZombieCtrl zombie = clone.GetComponent<ZombieCtrl>();
+			ZombiCtrlScript zombie = clone.GetComponent<ZombiCtrlScript>();
 			zombie.createPoint = transform;
 			myZombieIsDead = false;
 		}

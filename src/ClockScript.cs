@@ -1,0 +1,13 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds the local date and time in today, kept current each frame. Share reads its hour.
+/// </summary>
+public class ClockScript : MonoBehaviour {
+
+	public System.DateTime today = System.DateTime.Now;
+
+	void Update () {
+		today = System.DateTime.Now;
+	}
+}
