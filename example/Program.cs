@@ -36,7 +36,8 @@ public static class Example {
 		try {
 			switch (word[0]) {
 			case "click":
-				Click(word[1]);
+				// The press comes in a frame's Update, as the UI dispatches it; the next frame wakes what it opened.
+				Engine.Frame(() => Click(word[1]));
 				Engine.Frame();
 				break;
 			case "escape":
@@ -99,6 +100,7 @@ public static class Example {
 	static void Show () {
 		Console.WriteLine("level " + Application.loadedLevel);
 		Console.WriteLine("buttons: " + string.Join(" ", Engine.Objects.Where(o => o.GetComponent<Button>() != null ? o.GetComponent<Button>().interactable : o.GetComponent<ButtonListenerScript>() != null).Select(o => o.name)));
+		foreach (Text t in Engine.Objects.Select(o => o.GetComponent<Text>()).Where(t => t != null && t.enabled)) Console.WriteLine("text " + t.text);
 		foreach (Engine.Drawing d in Engine.drawn) Console.WriteLine(d.texture == null ? "text " + d.text : "texture " + d.texture.name + " " + d.color);
 		if (Application.loadedLevel == 1) Console.WriteLine("life " + PlayerCtrl.life + ", score " + PlayerCtrl.score + ", zombies alive " + PlayerCtrl.aliveZombie);
 		foreach (var pref in Engine.Prefs) Console.WriteLine(pref.Key + " = " + pref.Value);

@@ -55,7 +55,7 @@ public abstract class Play : IDisposable {
 	}
 
 	protected static void StartLevel (int level) {
-		Run("click play", "click level" + level, "wait 0.02");
+		Run("click play", "click level" + level);
 	}
 
 	// Walks into the zombies and lets them win, until the failed screen is up.

@@ -73,6 +73,10 @@ public class ButtonListenerRules : Play {
 		Assert.True(PlayerCtrl.wave3);
 		Assert.Equal(Find("mission3").transform.position, Find("Player").transform.position);
 		Assert.Equal(100f, PlayerCtrl.life);
+		float time = Time.time;
+		Run("fire 3");
+		Assert.True(Time.time > time);
+		Assert.True(PlayerCtrl.score > 0);
 	}
 }
 
