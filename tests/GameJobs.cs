@@ -143,7 +143,7 @@ public class GameJobs : Play {
 		Assert.Equal(0, PlayerPrefs.GetInt("Life"));
 		Assert.Null(Find("failedPanel"));
 		Assert.Equal(1f, Time.timeScale);
-		Run("click pause", "click restart", "wait 0.02");
+		Run("click pause", "click restart");
 		Assert.Equal(1, Application.loadedLevel);
 		Assert.Equal(1f, Time.timeScale);
 		Assert.Equal(15, PlayerCtrl.aliveZombie);

@@ -68,7 +68,7 @@ public class ButtonListenerRules : Play {
 		Run("click retry");
 		Assert.NotNull(Find("failedPanel"));
 		PlayerPrefs.SetInt("Level", 3);
-		Run("click retry", "wait 0.02");
+		Run("click retry");
 		Assert.Null(Find("failedPanel"));
 		Assert.True(PlayerCtrl.wave3);
 		Assert.Equal(Find("mission3").transform.position, Find("Player").transform.position);
