@@ -240,7 +240,7 @@ public static class Example {
 		GameObject controls = Make("controls");
 		GameObject fire = Make("fire", controls);
 		liveMenuOrFire = fire;
-		mainMenu = controls;
+		mainMenu = Make("mainMenu", null, false);
 		GameObject pausePanel = Make("pausePanel", null, false), failed = Make("failedPanel", null, false), complete = Make("completePanel", null, false);
 		noLifePanel = Make("noLifePanel", null, false);
 		Press("OK", noLifePanel, noLifePanel.AddComponent<NoLifePannel>().OkButton);

@@ -449,7 +449,7 @@ public class ButtonListenerScript : MonoBehaviour
                 secondGameObj.SetActive(false);
                 PlayerCtrl.screen_Paused = false;
                 PlayerCtrl.missionScreenPaused = false;
-                mainMenu.SetActive(true);
+                mainMenu.SetActive(false);
                 liveMenuORfireButton.SetActive(true);
                
                 // Decrements the saved count, e.g. 3 lives become 2.

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Holds the local date and time in today, kept current each frame. Share reads its hour.
+/// Holds the local date and time in today, kept current each frame. Share reads its date.
 /// </summary>
 public class ClockScript : MonoBehaviour {
 

@@ -64,14 +64,14 @@ public class liveMenuScript : MonoBehaviour {
 			else if(myTime >= firstVal && myTime < secondVal){
 			}
 			else if(myTime >= secondVal && myTime < thirdVal){
-				//we call a waiting func after 5 secs
-				Invoke("waitFunc", 5.0f);
+				//we call a waiting func after 5 secs, once a cycle
+				if(!IsInvoking("waitFunc")) Invoke("waitFunc", 5.0f);
 			}
 		
 	}
 	/// <summary>
-	/// Invoked on every frame in the secondVal to thirdVal window, so several resets can be
-	/// pending. The first one restarts the cycle.
+	/// Invoked once when the cycle reaches the secondVal to thirdVal window. It restarts the
+	/// cycle.
 	/// </summary>
 	void waitFunc() {
 		myTime = 0;

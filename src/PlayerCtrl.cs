@@ -604,10 +604,9 @@ public class PlayerCtrl : MonoBehaviour {
 						
 						if(!zomScript.isDeath) {
 							score+=zomScript.deathScore;
-							// Adds the running session total score to the stored pref, not just
-							// this kill's points. For example, two kills of 10 points add 10 and
-							// then 20, so the stored value rises by 30.
-							PlayerPrefs.SetFloat("Score",PlayerPrefs.GetFloat("Score")+score);
+							// Adds this kill's points to the stored total. For example, two kills
+							// of 10 points raise the stored value by 20.
+							PlayerPrefs.SetFloat("Score",PlayerPrefs.GetFloat("Score")+zomScript.deathScore);
 							
 							// A bonus life is granted once, the first time the session score falls
 							// between 1500 and 1800. The "LifeAdded" key keeps it from being

@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Shares the saved score through an Android plugin. While "SharePressed" is at most 3 after
-/// counting, each share also adds one life.
+/// counting, each share also adds one life. The count starts again on each new day ("ShareDay").
 /// </summary>
 public class Share : MonoBehaviour {
 	private const string FACEBOOK_APP_ID = "YOUR_FACEBOOK_APP_ID";
@@ -34,7 +34,8 @@ public class Share : MonoBehaviour {
 		if(!PlayerPrefs.HasKey("SharePressed")) {
 			PlayerPrefs.SetInt ("SharePressed", 0);
 		}
-		if(clockScript.today.Hour >= 24) {
+		if(PlayerPrefs.GetString("ShareDay") != clockScript.today.ToShortDateString()) {
+			PlayerPrefs.SetString ("ShareDay", clockScript.today.ToShortDateString());
 			PlayerPrefs.SetInt ("SharePressed", 0);
 		}
 	}
@@ -63,11 +64,12 @@ public class Share : MonoBehaviour {
 	//Calls SharePlugin
 	private void CallToSharePlug()
 	{
-		if(clockScript.today.Hour >= 24) {
+		if(PlayerPrefs.GetString("ShareDay") != clockScript.today.ToShortDateString()) {
+			PlayerPrefs.SetString ("ShareDay", clockScript.today.ToShortDateString());
 			PlayerPrefs.SetInt ("SharePressed", 0);
 		}
-		// The count goes up before the check, so shares 1 to 3 add a life and the fourth onward do
-		// not.
+		// The count goes up before the check, so shares 1 to 3 of a day add a life and the fourth
+		// onward do not.
 		PlayerPrefs.SetInt ("SharePressed", PlayerPrefs.GetInt("SharePressed") + 1);
 		Debug.Log ("share plugin called");
 

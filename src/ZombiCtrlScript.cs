@@ -9,8 +9,8 @@ public class ZombiCtrlScript : MonoBehaviour {
 
 	public Transform player; //Assigns player
 	/// <summary>
-	/// This is static, so every zombie shares it. The death branch of Update adds one on each frame
-	/// it runs.
+	/// This is static, so every zombie shares it. The death branch of Update adds one once for each
+	/// zombie.
 	/// </summary>
 	public static int noOfDeath=0; //counts the no of deaths
 	public int attackDist = 3; //Distance that the zombie is going to attack
@@ -162,7 +162,8 @@ public class ZombiCtrlScript : MonoBehaviour {
 				}
 	
 				PlayerCtrl.isAttack = true;//damage on player
-				// Clearing isAttack and invoking again after 1 s keeps hits one second apart.
+				// Clearing isAttack and invoking again after 1 s keeps hits one second apart while
+				// the player stays in reach.
 				isAttack =false;
 				Invoke("isAttackTureFunc",1);//controls attack on player every sec
 			}
@@ -176,9 +177,9 @@ public class ZombiCtrlScript : MonoBehaviour {
 				//Play Sound accordingly
 				if(isDeathSound == false)
 				{
-					// Only an explicit "ON" plays the death sound, unlike Start, which plays on
-					// anything but "OFF". isDeathSound keeps this to once per zombie.
-					if(PlayerPrefs.GetString("SoundOnOff") == "ON") {
+					// Anything but "OFF" plays the death sound, as in Start. isDeathSound keeps
+					// this to once per zombie.
+					if(PlayerPrefs.GetString("SoundOnOff") != "OFF") {
 						if(zombieModel.name == "Jill" || zombieModel.name == "Zombie Prefab" || zombieModel.name == "GirlScout") {
 							audio.PlayOneShot(childDeathSound,1);
 						}
@@ -196,6 +197,7 @@ public class ZombiCtrlScript : MonoBehaviour {
 						}
 					}
 					isDeathSound = true;
+					noOfDeath++;
 				}
 				//Show death score
 				if(showScore == false) {
@@ -219,7 +221,6 @@ public class ZombiCtrlScript : MonoBehaviour {
 				MovementSpeed = 0;
 				Vector3 deadPosition = zombiesForDist.TransformDirection(0, 0,MovementSpeed);
 				rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + deadPosition*Time.deltaTime);
-				noOfDeath++;
 				//After 3 secs hide zombi
 				Invoke("hideZombi",3);
 			}
@@ -258,8 +259,9 @@ public class ZombiCtrlScript : MonoBehaviour {
 		/// </summary>
 		void isAttackTureFunc()
 		{
-			isAttack = true;
-			attackState = true;
+			// Out of attackDist the attacks stop, and the zombie runs at the player again.
+			isAttack = Vector3.Distance(zombiesForDist.position,player.position) <= attackDist;
+			attackState = isAttack;
 		PlayerCtrl.isAttack =false;
 		}
 }

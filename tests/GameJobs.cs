@@ -49,6 +49,8 @@ public class GameJobs : Play {
 		Assert.Equal(14, PlayerCtrl.aliveZombie);
 		Assert.True(Player.zombieArr1[0].GetComponent<ZombiCtrlScript>().isDeath);
 		Assert.True(Player.zombieArr1[1].activeSelf);
+		Until(() => PlayerCtrl.score == 200, "fire 0.02");
+		Assert.Equal(200f, PlayerPrefs.GetFloat("Score"));
 	}
 
 	[Fact]
@@ -73,9 +75,14 @@ public class GameJobs : Play {
 		Assert.True(PlayerCtrl.isAttack);
 		Run("wait 1.04");
 		Assert.Equal(life - 6, PlayerCtrl.life);
+		Find("Player").transform.position -= new Vector3(0, 0, 10);
+		Run("wait 1.04");
+		Assert.Equal(life - 6, PlayerCtrl.life);
+		int deaths = ZombiCtrlScript.noOfDeath;
 		Run("fire 1");
 		Assert.Equal("+100", zombie.GetComponentInChildren<TextMesh>().text);
 		Assert.Equal(1, Count(zombie.audio, "death1") + Count(zombie.audio, "death2"));
+		Assert.Equal(deaths + 1, ZombiCtrlScript.noOfDeath);
 	}
 
 	[Fact]
@@ -142,6 +149,7 @@ public class GameJobs : Play {
 		Assert.Equal(100f, PlayerCtrl.life);
 		Assert.Equal(0, PlayerPrefs.GetInt("Life"));
 		Assert.Null(Find("failedPanel"));
+		Assert.Null(Find("mainMenu"));
 		Assert.Equal(1f, Time.timeScale);
 		Run("click pause", "click restart");
 		Assert.Equal(1, Application.loadedLevel);

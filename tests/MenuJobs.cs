@@ -106,6 +106,9 @@ public class MenuJobs : Play {
 		Assert.Equal(4, Printed.Split("android com.ari.tool.UnityAndroidTool.share(").Length - 1);
 		Assert.Contains("my score is: 700", Printed);
 		Assert.Equal(3, PlayerPrefs.GetInt("Life"));
+		Get<ClockScript>("Clock").today = System.DateTime.Now.AddDays(1);
+		Run("click sharePlugin");
+		Assert.Equal(4, PlayerPrefs.GetInt("Life"));
 	}
 
 	[Fact]

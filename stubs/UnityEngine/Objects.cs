@@ -128,6 +128,10 @@ namespace UnityEngine {
 			Engine.Schedule(this, methodName, time, repeatRate);
 		}
 
+		public bool IsInvoking (string methodName) {
+			return Engine.Scheduled(this, methodName);
+		}
+
 		public static void print (object message) {
 			Debug.Log(message);
 		}
