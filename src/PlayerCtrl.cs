@@ -301,7 +301,7 @@ public class PlayerCtrl : MonoBehaviour {
 		// is honoured, and it decides where the player spawns, which ship is shown and which
 		// zombie groups appear.
 		if(wave1) {
-			player.transform.position = new Vector3 (firstMissionPosition.transform.position.x,firstMissionPosition.transform.position.y,firstMissionPosition.transform.position.z);
+			player.transform.position = firstMissionPosition.position;
 			TownShip.gameObject.SetActive(true);
 			TerrianShip.gameObject.SetActive(false);
 			waveText="Mission 1";
@@ -326,7 +326,7 @@ public class PlayerCtrl : MonoBehaviour {
 		}
 		
 		else if(wave2) {
-			player.transform.position = new Vector3 (secondMissionPosition.transform.position.x,secondMissionPosition.transform.position.y,secondMissionPosition.transform.position.z);
+			player.transform.position = secondMissionPosition.position;
 			TownShip.gameObject.SetActive(true);
 			TerrianShip.gameObject.SetActive(false);
 			waveText="Mission 2";
@@ -342,7 +342,7 @@ public class PlayerCtrl : MonoBehaviour {
 		}
 		
 		else if(wave3) {
-			player.transform.position = new Vector3 (thirdMissionPosition.transform.position.x,thirdMissionPosition.transform.position.y,thirdMissionPosition.transform.position.z);
+			player.transform.position = thirdMissionPosition.position;
 			TownShip.gameObject.SetActive(true);
 			TerrianShip.gameObject.SetActive(false);
 			waveText="Mission 3";
@@ -358,7 +358,7 @@ public class PlayerCtrl : MonoBehaviour {
 		}
 		
 		else if(wave4) {
-			player.transform.position = new Vector3 (fourthMissionPosition.transform.position.x,fourthMissionPosition.transform.position.y,fourthMissionPosition.transform.position.z);
+			player.transform.position = fourthMissionPosition.position;
 			TownShip.gameObject.SetActive(false);
 			TerrianShip.gameObject.SetActive(true);
 			
@@ -377,7 +377,7 @@ public class PlayerCtrl : MonoBehaviour {
 		
 		
 		else if(wave5) {
-			player.transform.position = new Vector3 (fifthMissionPosition.transform.position.x,fifthMissionPosition.transform.position.y,fifthMissionPosition.transform.position.z);
+			player.transform.position = fifthMissionPosition.position;
 			TownShip.gameObject.SetActive(false);
 			TerrianShip.gameObject.SetActive(true);
 			waveText="Mission 5";
@@ -394,7 +394,7 @@ public class PlayerCtrl : MonoBehaviour {
 		}
 		
 		else if(wave6) {
-			player.transform.position = new Vector3 (sixthMissionPosition.transform.position.x,sixthMissionPosition.transform.position.y,sixthMissionPosition.transform.position.z);
+			player.transform.position = sixthMissionPosition.position;
 			TownShip.gameObject.SetActive(false);
 			TerrianShip.gameObject.SetActive(true);
 			waveText="Mission 6";
@@ -410,7 +410,7 @@ public class PlayerCtrl : MonoBehaviour {
 		}
 		
 		else if(wave7) {
-			player.transform.position = new Vector3 (seventhMissionPosition.transform.position.x,seventhMissionPosition.transform.position.y,seventhMissionPosition.transform.position.z);
+			player.transform.position = seventhMissionPosition.position;
 			TownShip.gameObject.SetActive(false);
 			TerrianShip.gameObject.SetActive(true);
 			waveText="Mission 7";
@@ -427,7 +427,7 @@ public class PlayerCtrl : MonoBehaviour {
 		}
 		
 		else if(wave8) {
-			player.transform.position = new Vector3 (eighthMissionPosition.transform.position.x,eighthMissionPosition.transform.position.y,eighthMissionPosition.transform.position.z);
+			player.transform.position = eighthMissionPosition.position;
 			TownShip.gameObject.SetActive(false);
 			TerrianShip.gameObject.SetActive(true);
 			waveText="Mission 8";
@@ -1481,7 +1481,7 @@ public class PlayerCtrl : MonoBehaviour {
 	/// mission text and switches on the first zombie of each wave 2 group.
 	/// </summary>
 	void changeWave2() {
-		player.transform.position = new Vector3 (secondMissionPosition.transform.position.x,secondMissionPosition.transform.position.y,secondMissionPosition.transform.position.z);
+		player.transform.position = secondMissionPosition.position;
 		TownShip.gameObject.SetActive(true);
 		TerrianShip.gameObject.SetActive(false);
 		life=100;
@@ -1510,7 +1510,7 @@ public class PlayerCtrl : MonoBehaviour {
 	}
 	
 	void changeWave3() {
-		player.transform.position = new Vector3 (thirdMissionPosition.transform.position.x,thirdMissionPosition.transform.position.y,thirdMissionPosition.transform.position.z);
+		player.transform.position = thirdMissionPosition.position;
 		TownShip.gameObject.SetActive(true);
 		TerrianShip.gameObject.SetActive(false);
 		life=100;
@@ -1536,7 +1536,7 @@ public class PlayerCtrl : MonoBehaviour {
 	}
 	
 	void changeWave4() {
-		player.transform.position = new Vector3 (fourthMissionPosition.transform.position.x,fourthMissionPosition.transform.position.y,fourthMissionPosition.transform.position.z);
+		player.transform.position = fourthMissionPosition.position;
 		TownShip.gameObject.SetActive(false);
 		TerrianShip.gameObject.SetActive(true);
 		life=100;
@@ -1563,7 +1563,7 @@ public class PlayerCtrl : MonoBehaviour {
 	}
 	
 	void changeWave5() {
-		player.transform.position = new Vector3 (fifthMissionPosition.transform.position.x,fifthMissionPosition.transform.position.y,fifthMissionPosition.transform.position.z);
+		player.transform.position = fifthMissionPosition.position;
 		Debug.Log("starting 5");
 		TownShip.gameObject.SetActive(false);
 		TerrianShip.gameObject.SetActive(true);
@@ -1593,7 +1593,7 @@ public class PlayerCtrl : MonoBehaviour {
 	}
 	
 	void changeWave6() {
-		player.transform.position = new Vector3 (sixthMissionPosition.transform.position.x,sixthMissionPosition.transform.position.y,sixthMissionPosition.transform.position.z);
+		player.transform.position = sixthMissionPosition.position;
 		TownShip.gameObject.SetActive(false);
 		TerrianShip.gameObject.SetActive(true);
 		life=100;
@@ -1621,7 +1621,7 @@ public class PlayerCtrl : MonoBehaviour {
 	}
 	
 	void changeWave7() {
-		player.transform.position = new Vector3 (seventhMissionPosition.transform.position.x,seventhMissionPosition.transform.position.y,seventhMissionPosition.transform.position.z);
+		player.transform.position = seventhMissionPosition.position;
 		TownShip.gameObject.SetActive(false);
 		TerrianShip.gameObject.SetActive(true);
 		life=100;
@@ -1649,7 +1649,7 @@ public class PlayerCtrl : MonoBehaviour {
 	}
 	
 	void changeWave8() {
-		player.transform.position = new Vector3 (eighthMissionPosition.transform.position.x,eighthMissionPosition.transform.position.y,eighthMissionPosition.transform.position.z);
+		player.transform.position = eighthMissionPosition.position;
 		TownShip.gameObject.SetActive(false);
 		TerrianShip.gameObject.SetActive(true);
 		life=100;

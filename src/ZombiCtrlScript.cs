@@ -126,7 +126,7 @@ public class ZombiCtrlScript : MonoBehaviour {
 				// Local forward is scaled by MovementSpeed and then by deltaTime, for example 2.6
 				// × 0.02 s = 0.052 units a frame.
 				Vector3 tempRunning = zombiesForDist.TransformDirection(0, 0, MovementSpeed); //To make Zombi move towards player
-				rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + tempRunning*Time.deltaTime);//by changing the position
+				rigidbody.MovePosition(rigidbody.position + tempRunning*Time.deltaTime);//by changing the position
 
 				anim.speed=animationSpeed;
 				GetComponent<Animator>().SetFloat("attack", 0f, 0f, Time.deltaTime);
@@ -136,7 +136,7 @@ public class ZombiCtrlScript : MonoBehaviour {
 			else if(Vector3.Distance(zombiesForDist.position,player.position) <= attackDist && GetComponent<ZombiCtrlScript>().life > 0)
 			{
 				Vector3 nextPosition = zombiesForDist.TransformDirection(0, 0,0);
-				rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + nextPosition*Time.deltaTime);
+				rigidbody.MovePosition(rigidbody.position + nextPosition*Time.deltaTime);
 				anim.speed=1.7f;
 				GetComponent<Animator>().SetFloat("walk", 0f, 0f, Time.deltaTime);
 				GetComponent<Animator>().SetFloat("attack", 0.2f, 0.2f, Time.deltaTime);//Attack animator
@@ -220,7 +220,7 @@ public class ZombiCtrlScript : MonoBehaviour {
 				// Speed is zeroed so the MovePosition below leaves the body in place.
 				MovementSpeed = 0;
 				Vector3 deadPosition = zombiesForDist.TransformDirection(0, 0,MovementSpeed);
-				rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + deadPosition*Time.deltaTime);
+				rigidbody.MovePosition(rigidbody.position + deadPosition*Time.deltaTime);
 				//After 3 secs hide zombi
 				Invoke("hideZombi",3);
 			}
