@@ -131,8 +131,7 @@ public class ButtonListenerScript : MonoBehaviour
             // Pause toggles: the same button pauses when running and resumes when paused.
             if (!PlayerCtrl.screen_Paused)
             {
-                GameObject newObj = new GameObject("InterstitalAdd");
-                newObj.AddComponent("AdmobInterstitial");
+                new GameObject("InterstitalAdd").AddComponent("AdmobInterstitial");
 
                 // timeScale 0 stops physics and Time.deltaTime-based motion, while UI clicks still
                 // arrive; every exit path below must restore it to 1.

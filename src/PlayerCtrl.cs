@@ -180,7 +180,7 @@ public class PlayerCtrl : MonoBehaviour {
 			// mission starts. While it is empty, no mission label is drawn.
 			if(waveText!=string.Empty)
 			{
-				GUI.Label(new Rect ( Screen.width/2-140, Screen.height/2-50, Screen.height * 0.25f, Screen.height * 0.25f), waveText+"",gskin.customStyles[2]);
+				GUI.Label(new Rect ( Screen.width/2-140, Screen.height/2-50, Screen.height * 0.25f, Screen.height * 0.25f), waveText,gskin.customStyles[2]);
 			}
 		}
 		else
@@ -1278,8 +1278,7 @@ public class PlayerCtrl : MonoBehaviour {
 			aliveZombie=totalZombie=20;
 			// The ad is shown by adding the AdmobInterstitial component, found by name, to a new
 			// object.
-			GameObject HomeButtonG = new GameObject ("InterstitalAdd");
-			HomeButtonG.AddComponent("AdmobInterstitial");
+			new GameObject ("InterstitalAdd").AddComponent("AdmobInterstitial");
 			
 			Debug.Log("level  one cleared");
 		}
@@ -1288,8 +1287,7 @@ public class PlayerCtrl : MonoBehaviour {
 			wave2=false;
 			wave3=true;
 			aliveZombie=totalZombie=20;
-			GameObject HomeButtonG = new GameObject ("InterstitalAdd");
-			HomeButtonG.AddComponent("AdmobInterstitial");
+			new GameObject ("InterstitalAdd").AddComponent("AdmobInterstitial");
 			
 			
 			Debug.Log("level  two cleared");
@@ -1300,8 +1298,7 @@ public class PlayerCtrl : MonoBehaviour {
 			wave3=false;
 			wave4=true;
 			aliveZombie=totalZombie=25;
-			GameObject HomeButtonG = new GameObject ("InterstitalAdd");
-			HomeButtonG.AddComponent("AdmobInterstitial");
+			new GameObject ("InterstitalAdd").AddComponent("AdmobInterstitial");
 		}
 		
 		else if(aliveZombie<=0 && wave4) {
@@ -1309,8 +1306,7 @@ public class PlayerCtrl : MonoBehaviour {
 			wave4=false;
 			wave5=true;
 			aliveZombie=totalZombie=25;
-			GameObject HomeButtonG = new GameObject ("InterstitalAdd");
-			HomeButtonG.AddComponent("AdmobInterstitial");
+			new GameObject ("InterstitalAdd").AddComponent("AdmobInterstitial");
 		}
 		
 		else if(aliveZombie<=0 && wave5) {
@@ -1318,8 +1314,7 @@ public class PlayerCtrl : MonoBehaviour {
 			wave5=false;
 			wave6=true;
 			aliveZombie=totalZombie=25;
-			GameObject HomeButtonG = new GameObject ("InterstitalAdd");
-			HomeButtonG.AddComponent("AdmobInterstitial");
+			new GameObject ("InterstitalAdd").AddComponent("AdmobInterstitial");
 		}
 		
 		else if(aliveZombie<=0 && wave6) {
@@ -1327,8 +1322,7 @@ public class PlayerCtrl : MonoBehaviour {
 			wave6=false;
 			wave7=true;
 			aliveZombie=totalZombie=25;
-			GameObject HomeButtonG = new GameObject ("InterstitalAdd");
-			HomeButtonG.AddComponent("AdmobInterstitial");
+			new GameObject ("InterstitalAdd").AddComponent("AdmobInterstitial");
 		}
 		
 		else if(aliveZombie<=0 && wave7) {
@@ -1336,16 +1330,14 @@ public class PlayerCtrl : MonoBehaviour {
 			wave7=false;
 			wave8=true;
 			aliveZombie=totalZombie=25;
-			GameObject HomeButtonG = new GameObject ("InterstitalAdd");
-			HomeButtonG.AddComponent("AdmobInterstitial");
+			new GameObject ("InterstitalAdd").AddComponent("AdmobInterstitial");
 		}
 		
 		else if(aliveZombie<=0 && wave8) {
 			// After mission 8 no wave flag stays set, so none of these branches can run again.
 			Invoke("waitForMissionComplete",2.3f);
 			wave8=false;
-			GameObject HomeButtonG = new GameObject ("InterstitalAdd");
-			HomeButtonG.AddComponent("AdmobInterstitial");
+			new GameObject ("InterstitalAdd").AddComponent("AdmobInterstitial");
 			
 			
 		}
@@ -1433,8 +1425,7 @@ public class PlayerCtrl : MonoBehaviour {
 			if(!isAddShow)
 			{
 
-				GameObject HomeButtonG = new GameObject ("InterstitalAdd");
-				HomeButtonG.AddComponent("AdmobInterstitial");
+				new GameObject ("InterstitalAdd").AddComponent("AdmobInterstitial");
 
 				isAddShow=true;
 			}	
@@ -1457,8 +1448,7 @@ public class PlayerCtrl : MonoBehaviour {
 		if(!screen_Paused) {
 			if(!isAddShow)
 			{
-				GameObject HomeButtonG = new GameObject ("InterstitalAdd");
-				HomeButtonG.AddComponent("AdmobInterstitial");
+				new GameObject ("InterstitalAdd").AddComponent("AdmobInterstitial");
 
 				isAddShow=true;
 			}	
