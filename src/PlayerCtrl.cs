@@ -26,7 +26,7 @@ public class PlayerCtrl : MonoBehaviour {
 	public static int maxBullet=20;
 	public static int totalZombie=15;
 	public static int aliveZombie=15;
-	bool zobieInjured;
+	bool zombieInjured;
 	public static bool isAttack;
 	public GameObject [] zombieArr1;
 	public GameObject [] zombieArr2;
@@ -459,7 +459,7 @@ public class PlayerCtrl : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Called every frame the fire input is held. The shoot, zobieInjured and metal_shoot flags are
+	/// Called every frame the fire input is held. The shoot, zombieInjured and metal_shoot flags are
 	/// timed locks that limit how often each effect can happen.
 	/// </summary>
 	void Shoot() {
@@ -488,8 +488,8 @@ public class PlayerCtrl : MonoBehaviour {
 					
 					
 					// Damage is applied at most once per 0.3 seconds, whatever the fire rate,
-					// because zobieInjured is only cleared by waitForZombieInjured.
-					if(!zobieInjured) {
+					// because zombieInjured is only cleared by waitForZombieInjured.
+					if(!zombieInjured) {
 						
 						Debug.Log("Gun: "+gun.tag);
 						
@@ -510,7 +510,7 @@ public class PlayerCtrl : MonoBehaviour {
 							Destroy(blood.gameObject,0.3f);
 							
 							
-							zobieInjured=true;
+							zombieInjured=true;
 							Invoke("waitForZombieInjured",0.3f);
 							
 						}
@@ -529,7 +529,7 @@ public class PlayerCtrl : MonoBehaviour {
 							Destroy(blood.gameObject,0.3f);
 							
 							
-							zobieInjured=true;
+							zombieInjured=true;
 							Invoke("waitForZombieInjured",0.3f);
 							
 						}
@@ -549,7 +549,7 @@ public class PlayerCtrl : MonoBehaviour {
 							Destroy(blood.gameObject,0.3f);
 							
 							
-							zobieInjured=true;
+							zombieInjured=true;
 							Invoke("waitForZombieInjured",0.3f);
 						}
 						
@@ -569,7 +569,7 @@ public class PlayerCtrl : MonoBehaviour {
 							Destroy(blood.gameObject,0.3f);
 							
 							
-							zobieInjured=true;
+							zombieInjured=true;
 							Invoke("waitForZombieInjured",0.3f);
 						}
 						
@@ -589,7 +589,7 @@ public class PlayerCtrl : MonoBehaviour {
 							Destroy(blood.gameObject,0.3f);
 							
 							
-							zobieInjured=true;
+							zombieInjured=true;
 							Invoke("waitForZombieInjured",0.3f);
 						}
 						
@@ -1705,7 +1705,7 @@ public class PlayerCtrl : MonoBehaviour {
 	}
 	
 	void waitForZombieInjured() {
-		zobieInjured=false;
+		zombieInjured=false;
 	}
 	
 }

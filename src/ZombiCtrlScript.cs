@@ -145,7 +145,7 @@ public class ZombiCtrlScript : MonoBehaviour {
 				{
 					// attackState stops this from being scheduled again every frame, so the first
 					// hit lands 1.5 s after reaching range.
-					Invoke("isAttackTureFunc",1.5f);
+					Invoke("isAttackTrueFunc",1.5f);
 					attackState = true;
 				}
 			}
@@ -165,7 +165,7 @@ public class ZombiCtrlScript : MonoBehaviour {
 				// Clearing isAttack and invoking again after 1 s keeps hits one second apart while
 				// the player stays in reach.
 				isAttack =false;
-				Invoke("isAttackTureFunc",1);//controls attack on player every sec
+				Invoke("isAttackTrueFunc",1);//controls attack on player every sec
 			}
 			//If zombi is dead
 			if(GetComponent<ZombiCtrlScript>().life <= 0)
@@ -257,7 +257,7 @@ public class ZombiCtrlScript : MonoBehaviour {
 		/// Called by name through Invoke, so renaming it breaks those calls. It also clears
 		/// PlayerCtrl.isAttack.
 		/// </summary>
-		void isAttackTureFunc()
+		void isAttackTrueFunc()
 		{
 			// Out of attackDist the attacks stop, and the zombie runs at the player again.
 			isAttack = Vector3.Distance(zombiesForDist.position,player.position) <= attackDist;
